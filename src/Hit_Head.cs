@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Hit_Head : AS_BulletHiter {
+
+    public override void OnHit(RaycastHit hit,AS_Bullet bullet)
+    {
+        if(RootObject.GetComponent<Status>()) 
+        {
+			// Head hits deal triple damage; the extra argument 2 has meaning only inside Status.
+			RootObject.GetComponent<Status>().ApplyDamage(bullet.Damage*3, bullet.transform.forward*bullet.HitForce,2);
+        }
+
+        AddAudio(hit.point);
+
+        base.OnHit(hit,bullet);
+    }
+}
