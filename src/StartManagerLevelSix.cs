@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class StartManagerLevelSix : MonoBehaviour {
+	public static bool help;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class StartManagerLevelone : MonoBehaviour {
+	public static bool help;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class StartManagerLevelthree : MonoBehaviour {
+	public static bool help;
+}

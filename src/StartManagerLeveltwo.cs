@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class StartManagerLeveltwo : MonoBehaviour {
+	public static bool help;
+}

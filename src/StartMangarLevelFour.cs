@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class StartMangarLevelFour : MonoBehaviour {
+	public static bool help;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class startmangaerlevelfive : MonoBehaviour {
+	public static bool help;
+}
