@@ -95,6 +95,13 @@ public class AdsManager : MonoBehaviour {
 			}
 
 			MobileAds.Initialize(Admob_app_Id);
+			InitializeBanner();
+			InitializeBanner2();
+			InitializeBannerMedium();
+			InitializeBannerMedium2();
+			InitializeAdmobInterstitial();
+			RequestRewardBasedVideo();
+			InitializeUnityadd();
 			}
 		catch(Exception evt)
 		{
@@ -698,10 +705,12 @@ public class AdsManager : MonoBehaviour {
 	
 	void skipLevel_Sucessful()
 	{
+		GameObject.Find ("User Interface").GetComponent<UserInterface> ().nextbtnclick ();
 	}
 	
 	void skipLevel_failed()
 	{
+		GameObject.Find ("User Interface").GetComponent<UserInterface> ().errorbtnclick ();
 	}
 
 	#endregion

@@ -2231,14 +2231,15 @@ public class menu : MonoBehaviour
         Application.Quit();
     }
     /// <summary>
-    /// This closes the dialog without clearing quitDialog, so the next ExitBtnClick flips the flag
-    /// to false and takes the closing path.
+    /// Closes the dialog as ExitBtnClick's closing path does, so the next back press opens it again.
     /// </summary>
     public void nobtnclick()
     {
         AudioSource.PlayClipAtPoint(click, cam.transform.position, PlayerPrefs.GetFloat("sound"));
+        quitDialog = false;
         quitGO.SetActive(false);
         menuButtonGm.SetActive(true);
+        cash.SetActive(true);
     }
     public void morebtnclick()
     {
