@@ -76,7 +76,7 @@ public static class Program
 	}
 
 	// A button press: the public method of the active script that has it, given OBJECT's Image.
-	static void Click(string methodName, string objectName)
+	public static void Click(string methodName, string objectName)
 	{
 		foreach (MonoBehaviour script in Host.Scripts().Where(s => s.gameObject.activeInHierarchy))
 		{
@@ -97,7 +97,7 @@ public static class Program
 		Console.WriteLine("no active script has " + methodName);
 	}
 
-	static void Fire(string targetPath)
+	public static void Fire(string targetPath)
 	{
 		Gun gun = UnityEngine.Object.FindObjectOfType<Gun>();
 		GameObject target = Find(targetPath);

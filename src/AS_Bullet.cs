@@ -42,9 +42,9 @@ public class AS_Bullet : MonoBehaviour {
 				// The hit lies within this frame's step.
 				if(hit.distance <= step)
 				{
+					Destroy(gameObject);
 					ActionPreset.TargetHited(this, target, hit.point);
 					target.OnHit(hit, this);
-					Destroy(gameObject);
 					return;
 				}
 			}
