@@ -8,9 +8,10 @@ public class AS_Bullet : MonoBehaviour {
 	public int Damage = 100;
 	public float HitForce = 50;
 	public float Speed = 300;
-	public float DetectRange = 500;
-	public float LifeTime = 5;
 	public AS_ActionPreset ActionPreset;
+
+	const float DetectRange = 500;
+	const float LifeTime = 5;
 
 	bool detected;
 

@@ -5,13 +5,14 @@ using UnityEngine;
 /// </summary>
 public class smoothlookAtCS : MonoBehaviour {
 	public Transform target;
-	public float damping = 6;
+
+	const float Damping = 6;
 
 	void LateUpdate () {
 		if(target)
 		{
 			Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * Damping);
 		}
 	}
 }

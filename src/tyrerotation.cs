@@ -5,7 +5,8 @@ using UnityEngine;
 /// </summary>
 public class tyrerotation : MonoBehaviour {
 	public static bool tyrestop;
-	public float Speed = 360;
+
+	const float DegreesPerSecond = 360;
 
 	void Start () {
 		tyrestop = false;
@@ -19,7 +20,7 @@ public class tyrerotation : MonoBehaviour {
 		}
 		else
 		{
-			transform.Rotate(Speed * Time.deltaTime, 0, 0);
+			transform.Rotate(DegreesPerSecond * Time.deltaTime, 0, 0);
 		}
 	}
 }
