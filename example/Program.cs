@@ -145,8 +145,10 @@ public static class Program
 		if (!label && !image) text += ", at " + go.transform.position;
 		AudioSource source = go.GetComponent<AudioSource>();
 		if (source) text += ", volume " + source.volume + (source.enabled ? "" : " (off)");
-		Camera view = go.GetComponent<Camera>();
-		if (view) text += ", view " + (view.enabled ? "on" : "off");
+		Behaviour view = (Behaviour)go.GetComponent<Camera>() ?? go.GetComponent<Projector>();
+		if (view) text += ", " + view.GetType().Name.ToLowerInvariant() + (view.enabled ? " on" : " off");
+		ParticleEmitter emitter = go.GetComponent<ParticleEmitter>();
+		if (emitter) text += emitter.emit ? ", emitting" : ", not emitting";
 		Console.WriteLine(text);
 	}
 }
