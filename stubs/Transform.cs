@@ -26,7 +26,7 @@ namespace UnityEngine
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Transform root { get { return parentTransform is null ? this : parentTransform.root; } }
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		// Keeps the world position and rotation, as the engine does by default.
 		public void SetParent(Transform newParent)
