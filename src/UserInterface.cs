@@ -321,14 +321,15 @@ public class UserInterface : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the first call schedules the fail panel; later calls only reactivate cam5 on Level5.
+	/// Only the first call schedules the fail panel, and none once the level is complete; later calls
+	/// only reactivate cam5 on Level5.
 	/// </summary>
 	public void LevelFailDelayFun(){
 		if (!levelFailBool) 
 		{
 			Time.timeScale = 1;
 			levelFailBool = true;
-			if (!levelCompBool || !pauseBool) {
+			if (!levelCompBool && !pauseBool) {
 				Invoke ("LevelFailfun",2);
 
 			}
@@ -407,7 +408,7 @@ public class UserInterface : MonoBehaviour {
 
 	public void LevelComDelayFun(){
 		levelCompBool = true;
-		if (!levelFailBool || !pauseBool) {
+		if (!levelFailBool && !pauseBool) {
 			Invoke ("LevelComFun",2);
 		}
 	}
@@ -455,11 +456,12 @@ public class UserInterface : MonoBehaviour {
 	}
 
  	/// <summary>
- 	/// Each call adds 1000. Thresholds are cumulative: Level2 finishes on the second hit (2000) and
- 	/// Level3 on the third (3000).
+ 	/// Each call adds 1000, none once the level has failed. Thresholds are cumulative: Level2
+ 	/// finishes on the second hit (2000) and Level3 on the third (3000).
  	/// </summary>
  	public void scorefun()
 	{
+		if (levelFailBool) return;
 		score = score + 1000;
 		// The score == 1000 test lets only the first Level1 hit complete the level and unlock
 		// Level2.

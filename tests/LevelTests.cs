@@ -60,8 +60,13 @@ public class LevelTests : GameTest
 		Wait(1.2f);
 		Shoot("Soldier/body");
 		Assert.False(tyrerotation.tyrestop);
-		Wait(3);
+		// A second hit before the fail panel shows reaches the completion score, but the level stays failed.
+		Shoot("enemyTransform1/body");
+		Wait(6);
 		Assert.True(Face.LevelFailGM.activeSelf);
+		Assert.False(Face.LevelCompleteGM.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("Level3Lock"));
+		Assert.Equal(0, PlayerPrefs.GetInt("totalcash"));
 		Assert.False(Obj("Soldier2").activeSelf);
 	}
 
@@ -101,6 +106,9 @@ public class LevelTests : GameTest
 		Assert.True(Face.LevelCompleteGM.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt(key));
 		Assert.Equal(score, PlayerPrefs.GetInt("totalcash"));
+		// A target left alive walks into the EndPoint after completion: no fail panel follows.
+		Wait(60);
+		Assert.False(Face.LevelFailGM.activeSelf);
 	}
 
 	[Fact]
@@ -142,6 +150,18 @@ public class LevelTests : GameTest
 		Wait(60);
 		Assert.True(Face.targetEscape.activeSelf && Face.LevelFailGM.activeSelf);
 		Assert.Contains("[sound] enemyescapesound", Output);
+	}
+
+	[Fact]
+	public void ATargetEscapingBeforeTheLevel1HitCompletesFailsTheLevelWithoutCompletingIt()
+	{
+		Play(1);
+		Wait(52);
+		Shoot("Soldier/body");
+		Wait(30);
+		Assert.True(Face.targetEscape.activeSelf && Face.LevelFailGM.activeSelf);
+		Assert.False(Face.LevelCompleteGM.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("totalcash"));
 	}
 
 	[Fact]
