@@ -7,8 +7,8 @@ public class deathspeed : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// The death clip plays once at half speed and stops on its last frame instead of looping.
-		gameObject.GetComponent<Animation>()[death.name].wrapMode = WrapMode.Once;
+		// The death clip plays once at half speed and holds its last frame instead of looping.
+		gameObject.GetComponent<Animation>()[death.name].wrapMode = WrapMode.ClampForever;
 
 		gameObject.GetComponent<Animation>()[death.name].speed = 0.5f;
 		gameObject.GetComponent<Animation>().Play(death.name);

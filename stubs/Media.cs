@@ -26,7 +26,7 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
-	public enum WrapMode { Default, Once }
+	public enum WrapMode { Default, Once, ClampForever }
 
 	public class AnimationState
 	{

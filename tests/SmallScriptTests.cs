@@ -11,7 +11,7 @@ public class SmallScriptTests : GameTest
 		Animation dying = Obj("deathspeed").GetComponent<Animation>();
 		Assert.True(dying.IsPlaying("death"));
 		Assert.Equal(0.5f, dying["death"].speed);
-		Assert.Equal(WrapMode.Once, dying["death"].wrapMode);
+		Assert.Equal(WrapMode.ClampForever, dying["death"].wrapMode);
 		Projector projector = Obj("activateMe/projector").GetComponent<Projector>();
 		ParticleEmitter emitter = Obj("destroyme").GetComponent<ParticleEmitter>();
 		Wait(0.4f);
