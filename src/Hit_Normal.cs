@@ -16,8 +16,7 @@ public class Hit_Normal : AS_BulletHiter {
 
         base.OnHit(hit,bullet);
 
-		// Removes the first object tagged "Bullet", which may not be the bullet that hit.
-		Destroy(GameObject.FindWithTag("Bullet"));
+		Destroy(bullet.gameObject);
 		obj1.LevelFailDelayFun ();
     }
 }

@@ -2060,8 +2060,8 @@ public class menu : MonoBehaviour
 
 
     /// <summary>
-    /// Mutes effects by saving 0. Clicks read "sound" on each play, so they go silent from the next
-    /// click on.
+    /// Mutes effects by saving 0 and setting cam2 to it. Clicks read "sound" on each play, so they go
+    /// silent from the next click on.
     /// </summary>
     public void sound_on_btn_click(Image bar)
     {
@@ -2072,6 +2072,7 @@ public class menu : MonoBehaviour
 
 
         PlayerPrefs.SetFloat("sound", bar.fillAmount);
+        cam2.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sound");
 
 
 
