@@ -660,15 +660,15 @@ public class AdsManager : MonoBehaviour {
 			}
 			
 			// show options allows callback
-			ShowOptions options1 = new ShowOptions();
+			ShowOptions options = new ShowOptions();
 			//callback Method Defined
-			options1.resultCallback = AdCallbackhandler;
+			options.resultCallback = AdCallbackhandler;
 			
 			// If the rewarded placement is not ready, this counts as a failed skip right away
 			// instead of waiting.
 			if (Advertisement.IsReady(zoneId))
 			{
-				Advertisement.Show(zoneId, options1);
+				Advertisement.Show(zoneId, options);
 			}
 			else
 			{
@@ -683,9 +683,9 @@ public class AdsManager : MonoBehaviour {
 	}
 	
 	
-	void AdCallbackhandler(ShowResult result1)
+	void AdCallbackhandler(ShowResult result)
 	{
-		switch (result1)
+		switch (result)
 		{
 		case ShowResult.Finished:
 			Debug.Log ("Ad Finished. Rewarding player...");
