@@ -32,9 +32,6 @@ public class Hit_Body : AS_BulletHiter
 					gameObject.transform.root.GetComponent<Animation> () ["Die"].speed = 0.4f;
 
 					if (GameObject.FindGameObjectWithTag ("myActionCam") != null) {
-						Transform theTarget = GameObject.FindGameObjectWithTag ("myActionCam").transform;
-						theTarget = theTarget.GetComponent<smoothlookAtCS> ().target;
-			
 						// Assumes the root has a "Bip001" child; if it does not, this throws.
 						GameObject.FindGameObjectWithTag ("myActionCam").GetComponent<smoothlookAtCS> ().target = gameObject.transform.root.FindChild ("Bip001").transform;
 
