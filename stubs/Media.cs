@@ -26,7 +26,7 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
-	public enum WrapMode { Default, Once, ClampForever }
+	public enum WrapMode { Default, ClampForever }
 
 	public class AnimationState
 	{

@@ -109,8 +109,6 @@ namespace UnityEngine
 			return Host.objects.Find(go => go.name == name && go.activeInHierarchy);
 		}
 
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
 			return Host.objects.Find(go => go.tag == tag && go.activeInHierarchy);
